@@ -1073,7 +1073,7 @@ namespace PhotoFileOrganizer
 			if (dir.ToLower().IndexOf("$recycle.bin") != -1)
 				return;
 
-			if (dir.ToLower().Equals(_windowsFolder.ToLower()))
+			if (dir.ToLower().Equals(_windowsFolder?.ToLower()))
 				return;
 
 			try

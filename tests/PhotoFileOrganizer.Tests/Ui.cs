@@ -3,16 +3,29 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("PhotoFileOrganizer.Tests.ByNameOrderer", "PhotoFileOrganizer.Tests")]
 
 namespace PhotoFileOrganizer.Tests
 {
+	public class ByNameOrderer : ITestCollectionOrderer
+	{
+		public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+		{
+			return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+		}
+	}
+
 	internal static class Ui
 	{
+		public const string Finished = "Photo handling finished";
+
 		public static string NewFolder()
 		{
 			var folder = Path.Combine(Path.GetTempPath(), "pfo-" + Guid.NewGuid().ToString("N"));
@@ -20,9 +33,15 @@ namespace PhotoFileOrganizer.Tests
 			return folder;
 		}
 
-		public static PhotoFileOrganizer Open()
+		public static PhotoFileOrganizer Open(params string[] checkedSettings)
 		{
 			Environment.CurrentDirectory = NewFolder();
+			if (checkedSettings.Length > 0)
+			{
+				var names = new[] { "chkExcludeProgramFiles", "chkMonthNameInMontFolder", "checkboxMonth", "checkboxYear", "chkJpg", "chkPng", "chkGif", "chkRaw", "chkMov", "chkMp4", "chk3gp", "chkAvi", "chkWebm", "chkBmp", "chkHeic" };
+				var elements = names.Select(n => "<" + n + " value=\"" + checkedSettings.Contains(n) + "\"" + (n == "chkRaw" ? " name=\" Canon\"" : "") + " />");
+				File.WriteAllText("settings.xml", "<settings>" + string.Concat(elements) + "</settings>");
+			}
 			var form = new PhotoFileOrganizer();
 			form.Show();
 			Application.DoEvents();
@@ -40,9 +59,61 @@ namespace PhotoFileOrganizer.Tests
 			}
 		}
 
+		public static void Run(PhotoFileOrganizer form)
+		{
+			form.btnStart.PerformClick();
+			PumpUntil(() => form.txtStatus.Text == Finished && !Field<Thread>(form, "_threadRename").IsAlive);
+		}
+
 		public static T Field<T>(Form form, string name)
 		{
-			return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		public static string CopyPhoto(string name, string folder, string newName = null)
+		{
+			var path = Path.Combine(folder, newName ?? name);
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "photos", name), path);
+			return path;
+		}
+	}
+
+	internal sealed class Boxes : IDisposable
+	{
+		private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
+		private readonly string _answer;
+		private readonly HashSet<Form> _answered = new HashSet<Form>();
+
+		public Boxes(string answer)
+		{
+			_answer = answer;
+			_timer.Tick += (sender, e) => AnswerOpenBoxes();
+			_timer.Start();
+		}
+
+		public List<string> Captions { get; } = new List<string>();
+
+		private void AnswerOpenBoxes()
+		{
+			foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+			{
+				if (!_answered.Add(box))
+					continue;
+				Action answer = () =>
+				{
+					Captions.Add(box.Text);
+					box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == _answer).PerformClick();
+				};
+				if (box.InvokeRequired)
+					box.Invoke(answer);
+				else
+					answer();
+			}
+		}
+
+		public void Dispose()
+		{
+			_timer.Dispose();
 		}
 	}
 }
