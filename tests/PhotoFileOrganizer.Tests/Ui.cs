@@ -70,6 +70,11 @@ namespace PhotoFileOrganizer.Tests
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
+		public static void Click(Control control)
+		{
+			control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
 		public static string CopyPhoto(string name, string folder, string newName = null)
 		{
 			var path = Path.Combine(folder, newName ?? name);
@@ -95,20 +100,25 @@ namespace PhotoFileOrganizer.Tests
 
 		private void AnswerOpenBoxes()
 		{
-			foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+			foreach (var box in Application.OpenForms.Cast<Form>().Where(f => !(f is PhotoFileOrganizer) && f.Visible).ToList())
 			{
 				if (!_answered.Add(box))
 					continue;
 				Action answer = () =>
 				{
 					Captions.Add(box.Text);
-					box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == _answer).PerformClick();
+					Buttons(box).First(b => b.Text.Replace("&", "") == _answer).PerformClick();
 				};
 				if (box.InvokeRequired)
 					box.Invoke(answer);
 				else
 					answer();
 			}
+		}
+
+		private static IEnumerable<Button> Buttons(Control parent)
+		{
+			return parent.Controls.OfType<Button>().Concat(parent.Controls.Cast<Control>().SelectMany(Buttons));
 		}
 
 		public void Dispose()
