@@ -86,12 +86,12 @@ namespace PhotoFileOrganizer.Tests
 	internal sealed class Boxes : IDisposable
 	{
 		private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
-		private readonly string _answer;
+		private readonly string[] _answers;
 		private readonly HashSet<Form> _answered = new HashSet<Form>();
 
-		public Boxes(string answer)
+		public Boxes(params string[] answers)
 		{
-			_answer = answer;
+			_answers = answers;
 			_timer.Tick += (sender, e) => AnswerOpenBoxes();
 			_timer.Start();
 		}
@@ -107,7 +107,7 @@ namespace PhotoFileOrganizer.Tests
 				Action answer = () =>
 				{
 					Captions.Add(box.Text);
-					Buttons(box).First(b => b.Text.Replace("&", "") == _answer).PerformClick();
+					Buttons(box).First(b => _answers.Contains(b.Text.Replace("&", ""))).PerformClick();
 				};
 				if (box.InvokeRequired)
 					box.Invoke(answer);
