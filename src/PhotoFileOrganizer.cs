@@ -769,7 +769,7 @@ namespace PhotoFileOrganizer
 
 				try
 				{
-					_sourceExplorerFolder = photoFile.SourcePath.Substring(0, photoFile.SourcePath.LastIndexOf("\\"));
+					_sourceExplorerFolder = photoFile.SourcePath.Substring(0, photoFile.SourcePath.LastIndexOf(Path.DirectorySeparatorChar));
 					var menuItemOpenSource = new ToolStripMenuItem(AllResources.Opensourcefolder, null, MenuOpenSourceClick)
 					{
 						Image = SystemIcons.WinLogo.ToBitmap()

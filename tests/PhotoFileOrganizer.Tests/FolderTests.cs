@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace PhotoFileOrganizer.Tests
@@ -14,7 +15,7 @@ namespace PhotoFileOrganizer.Tests
 				form.txtSourceFolder.Text = source;
 				form.btnSourceFolder.PerformClick();
 				form.txtDestFolder.Text = dest;
-				Ui.Click(form.txtDestFolder);
+				Ui.Raise(form.txtDestFolder, "OnClick", EventArgs.Empty);
 				form.txtDestFolderVideo.Text = video;
 				form.btnDestFolderVideo.PerformClick();
 				form.chkSubfolders.Checked = false;

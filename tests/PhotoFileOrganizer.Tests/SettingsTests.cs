@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -12,8 +13,8 @@ namespace PhotoFileOrganizer.Tests
 			using (var form = Ui.Open())
 			{
 				form.tabControl1.SelectedIndex = 1;
-				Ui.Click(Ui.Field<CheckBox>(form, "chkAllVideos"));
-				Ui.Click(Ui.Field<CheckBox>(form, "chkRaw"));
+				Ui.Raise(Ui.Field<CheckBox>(form, "chkAllVideos"), "OnClick", EventArgs.Empty);
+				Ui.Raise(Ui.Field<CheckBox>(form, "chkRaw"), "OnClick", EventArgs.Empty);
 				var comRawtypes = Ui.Field<ComboBox>(form, "comRawtypes");
 				comRawtypes.SelectedIndex = comRawtypes.FindStringExact(" Sony");
 				form.chkExcludeProgramFiles.Checked = false;

@@ -70,9 +70,9 @@ namespace PhotoFileOrganizer.Tests
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
-		public static void Click(Control control)
+		public static void Raise(Control control, string onEvent, EventArgs e)
 		{
-			control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+			control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 		}
 
 		public static string CopyPhoto(string name, string folder, string newName = null)
