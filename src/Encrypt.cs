@@ -21,18 +21,11 @@ namespace VitalEncryption
 
 		public static string DecryptString(string text, string key)
 		{
-			try
+			using (var aes = CreateAes(key))
+			using (var decryptor = aes.CreateDecryptor())
 			{
-				using (var aes = CreateAes(key))
-				using (var decryptor = aes.CreateDecryptor())
-				{
-					var bytes = Convert.FromBase64String(text);
-					return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, 0, bytes.Length));
-				}
-			}
-			catch (Exception)
-			{
-				return "";
+				var bytes = Convert.FromBase64String(text);
+				return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(bytes, 0, bytes.Length));
 			}
 		}
 
