@@ -28,16 +28,16 @@ namespace com.drew.metadata
 {
 	public class Metadata
 	{
-		private readonly List<AbstractDirectory> _directories = new List<AbstractDirectory>();
+		private readonly AbstractDirectory _exifDirectory;
 
 		public Metadata(AbstractDirectory exifDirectory)
 		{
-			_directories.Add(exifDirectory);
+			_exifDirectory = exifDirectory;
 		}
 
 		public IEnumerator GetDirectoryIterator()
 		{
-			return _directories.GetEnumerator();
+			return new[] { _exifDirectory }.GetEnumerator();
 		}
 	}
 
@@ -57,19 +57,12 @@ namespace com.drew.metadata
 				if (directory.TryGetDateTime(tag, out var date))
 					return date;
 			}
-			throw new MetadataException("Tag " + tag + " holds no date");
+			throw new MetadataExtractor.MetadataException("Tag " + tag + " holds no date");
 		}
 
 		public string GetString(int tag)
 		{
 			return _exifDirectories.Select(d => d.GetString(tag)).FirstOrDefault(s => s != null);
-		}
-	}
-
-	public class MetadataException : Exception
-	{
-		public MetadataException(string message) : base(message)
-		{
 		}
 	}
 }

@@ -98,7 +98,7 @@ namespace PhotoFileOrganizer.Tests
 		[Fact]
 		public void SecondStartStopsTheRun()
 		{
-			using (var form = OpenWithFolders(out var source, out var dest, out _))
+			using (var form = OpenWithFolders(out var source, out _, out _))
 			{
 				for (var i = 0; i < 500; i++)
 					File.WriteAllText(Path.Combine(source, i + ".jpg"), "no image");

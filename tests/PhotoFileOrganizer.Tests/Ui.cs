@@ -75,9 +75,9 @@ namespace PhotoFileOrganizer.Tests
 			control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 		}
 
-		public static string CopyPhoto(string name, string folder, string newName = null)
+		public static string CopyPhoto(string name, string folder)
 		{
-			var path = Path.Combine(folder, newName ?? name);
+			var path = Path.Combine(folder, name);
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "photos", name), path);
 			return path;
 		}
