@@ -873,7 +873,7 @@ namespace PhotoFileOrganizer
 				var ext = Path.GetExtension(file);
 				if (IsImage(ext) && File.Exists(file))
 				{
-					fullsizeImage = Image.FromFile(file);
+					fullsizeImage = Image.FromFile(Path.GetFullPath(file));
 					RotateImageByExifOrientationData(fullsizeImage, false);
 					if (fullsizeImage.Width > 235)
 					{

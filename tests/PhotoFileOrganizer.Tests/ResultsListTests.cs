@@ -36,6 +36,11 @@ namespace PhotoFileOrganizer.Tests
 				menuItems.Last().PerformClick();
 				menu.Close();
 				Assert.Equal(string.Concat(items.Select(p => p.ToStringFull() + Environment.NewLine)), Clipboard.GetText());
+
+				form.radCopy.Checked = true;
+				Ui.Run(form);
+				form.lstResult.SelectedIndex = form.lstResult.Items.Cast<PhotoFile>().ToList().FindIndex(p => p.SourcePath.EndsWith("canon.jpg"));
+				Assert.Equal(new Size(12, 16), form.picThumb.Image?.Size);
 			}
 		}
 	}
