@@ -702,6 +702,13 @@ namespace PhotoFileOrganizer
 					UnhookWindowsHookEx(_hook);
 				}
 			}
+
+			if (!e.Cancel && _threadRename != null && _threadRename.IsAlive)
+			{
+				_runRename = false;
+				while (_threadRename.IsAlive)
+					Application.DoEvents();
+			}
 		}
 
 		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -112,6 +113,12 @@ namespace PhotoFileOrganizer.Tests
 				for (var i = 0; i < 20; i++)
 					Application.DoEvents();
 				Assert.InRange(form.lstResult.Items.Count, 1, 499);
+
+				Ui.PumpUntil(() => !Ui.Field<Thread>(form, "_threadRename").IsAlive);
+				form.btnStart.PerformClick();
+				Ui.PumpUntil(() => form.lstResult.Items.Count > 0);
+				form.Close();
+				Assert.False(Ui.Field<Thread>(form, "_threadRename").IsAlive);
 			}
 		}
 
