@@ -402,12 +402,16 @@ namespace PhotoFileOrganizer
 			folderDialog.SelectedPath = txtDestFolder.Text;
 			folderDialog.ShowDialog();
 			txtDestFolder.Text = folderDialog.SelectedPath;
+			if (chkSameAsImageFolder.Checked)
+				txtDestFolderVideo.Text = txtDestFolder.Text;
 
 			try
 			{
 				using (var key = Registry.CurrentUser.CreateSubKey("Software\\PhotoFileOrganizer"))
 				{
 					key?.SetValue(RegKeyDefaultDestFolder, txtDestFolder.Text);
+					if (chkSameAsImageFolder.Checked)
+						key?.SetValue(RegKeyDefaultDestFolderVideo, txtDestFolderVideo.Text);
 				}
 			}
 			catch (Exception)

@@ -31,6 +31,10 @@ namespace PhotoFileOrganizer.Tests
 				form.chkSameAsImageFolder.Checked = true;
 				Assert.Equal(dest, form.txtDestFolderVideo.Text);
 				Assert.False(form.btnDestFolderVideo.Enabled || form.txtDestFolderVideo.Enabled);
+				form.txtDestFolder.Text = dest = Ui.NewFolder();
+				using (new Boxes("OK"))
+					form.btnDestFolder.PerformClick();
+				Assert.Equal(dest, form.txtDestFolderVideo.Text);
 				form.chkSubfolders.Checked = true;
 			}
 
