@@ -1573,7 +1573,8 @@ namespace PhotoFileOrganizer
 							while (directories.MoveNext())
 							{
 								var directory = (AbstractDirectory)directories.Current;
-								dateTime1 = directory.GetDate(36867);
+								if (directory.ContainsTag(36867))
+									dateTime1 = directory.GetDate(36867);
 								try
 								{
 									if (directory.GetString(272) != null && !directory.GetString(272).Equals(""))
@@ -1604,6 +1605,9 @@ namespace PhotoFileOrganizer
 									}
 								}
 							}
+
+							if (dateTime1 == default(DateTime))
+								dateTime1 = GetEarliesFileDatetime(sourceFileFullCurrentPath);
 						}
 						catch (Exception)
 						{

@@ -17,8 +17,7 @@ namespace com.drew.imaging.tiff
 		{
 			using (var stream = file.OpenRead())
 			{
-				var exifDirectories = MetadataExtractor.Formats.Tiff.TiffMetadataReader.ReadMetadata(stream).OfType<ExifDirectoryBase>().ToList();
-				return new Metadata(new AbstractDirectory(exifDirectories));
+				return new Metadata(MetadataExtractor.Formats.Tiff.TiffMetadataReader.ReadMetadata(stream).OfType<ExifDirectoryBase>().Select(d => new AbstractDirectory(d)).ToList());
 			}
 		}
 	}
@@ -28,41 +27,43 @@ namespace com.drew.metadata
 {
 	public class Metadata
 	{
-		private readonly AbstractDirectory _exifDirectory;
+		private readonly List<AbstractDirectory> _directories;
 
-		public Metadata(AbstractDirectory exifDirectory)
+		public Metadata(List<AbstractDirectory> directories)
 		{
-			_exifDirectory = exifDirectory;
+			_directories = directories;
 		}
 
 		public IEnumerator GetDirectoryIterator()
 		{
-			return new[] { _exifDirectory }.GetEnumerator();
+			return _directories.GetEnumerator();
 		}
 	}
 
 	public class AbstractDirectory
 	{
-		private readonly List<ExifDirectoryBase> _exifDirectories;
+		private readonly ExifDirectoryBase _exifDirectory;
 
-		public AbstractDirectory(List<ExifDirectoryBase> exifDirectories)
+		public AbstractDirectory(ExifDirectoryBase exifDirectory)
 		{
-			_exifDirectories = exifDirectories;
+			_exifDirectory = exifDirectory;
+		}
+
+		public bool ContainsTag(int tag)
+		{
+			return _exifDirectory.ContainsTag(tag);
 		}
 
 		public DateTime GetDate(int tag)
 		{
-			foreach (var directory in _exifDirectories)
-			{
-				if (directory.TryGetDateTime(tag, out var date))
-					return date;
-			}
+			if (_exifDirectory.TryGetDateTime(tag, out var date))
+				return date;
 			throw new MetadataExtractor.MetadataException("Tag " + tag + " holds no date");
 		}
 
 		public string GetString(int tag)
 		{
-			return _exifDirectories.Select(d => d.GetString(tag)).FirstOrDefault(s => s != null);
+			return _exifDirectory.GetString(tag);
 		}
 	}
 }
