@@ -1616,7 +1616,7 @@ namespace PhotoFileOrganizer
 					}
 					else
 					{
-						using (var fileStream = File.Open(sourceFileFullCurrentPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+						using (var fileStream = File.Open(sourceFileFullCurrentPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 						{
 							if (extensionFromCurrentFile == ".jpeg" || extensionFromCurrentFile == ".jpg")
 							{

@@ -33,6 +33,10 @@ namespace PhotoFileOrganizer.Tests
 				Assert.Equal("canon.jpg -> " + CanonName + ".jpg", form.lstResult.Items[0].ToString());
 				Assert.True(File.Exists(Path.Combine(source, "canon.jpg")));
 				Assert.Empty(Directory.GetFileSystemEntries(dest));
+
+				using (new FileStream(Path.Combine(source, "canon.jpg"), FileMode.Open, FileAccess.Read, FileShare.Read))
+					Ui.Run(form);
+				Assert.Single(form.lstResult.Items);
 			}
 		}
 
