@@ -1075,7 +1075,7 @@ namespace PhotoFileOrganizer
 			if (dir.ToLower().Equals(_commonAppDataFolder.ToLower()))
 				return;
 
-			if (dir.ToLower().Equals(_userProfileFolder.ToLower()))
+			if (dir.ToLower().Equals(_userProfileFolder.ToLower()) && !dir.Equals(txtSourceFolder.Text))
 				return;
 
 			if (dir.ToLower().Equals(_internetCacheFolder.ToLower()))

@@ -37,6 +37,19 @@ namespace PhotoFileOrganizer.Tests
 				using (new FileStream(Path.Combine(source, "canon.jpg"), FileMode.Open, FileAccess.Read, FileShare.Read))
 					Ui.Run(form);
 				Assert.Single(form.lstResult.Items);
+
+				form.txtSourceFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+				form.chkSubfolders.Checked = false;
+				var photo = Ui.CopyPhoto("canon.jpg", form.txtSourceFolder.Text);
+				try
+				{
+					Ui.Run(form);
+				}
+				finally
+				{
+					File.Delete(photo);
+				}
+				Assert.Single(form.lstResult.Items);
 			}
 		}
 
