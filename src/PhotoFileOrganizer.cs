@@ -1155,7 +1155,7 @@ namespace PhotoFileOrganizer
 					// we're good, new version exist..then do this
 					var showUpdateText = true;
 
-					var key = Registry.CurrentUser.OpenSubKey("Software\\PhotoFileOrganizer\\updatenotify");
+					var key = Registry.CurrentUser.OpenSubKey("Software\\PhotoFileOrganizer\\updatenotify", true);
 					if (key == null)
 					{
 						// first time run...create key and write the version to the registry;

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Microsoft.Win32;
 using Xunit;
 
 namespace PhotoFileOrganizer.Tests
@@ -43,6 +44,10 @@ namespace PhotoFileOrganizer.Tests
 				using (var form = Ui.Open())
 				{
 					Ui.PumpUntil(() => boxes.Captions.Count == 1);
+					using (var key = Registry.CurrentUser.CreateSubKey("Software\\PhotoFileOrganizer\\updatenotify"))
+						key.SetValue("version", "100");
+					using (Ui.Open())
+						Ui.PumpUntil(() => boxes.Captions.Count == 2);
 					form.tabControl1.SelectedIndex = 3;
 					var button = Ui.Field<System.Windows.Forms.Button>(form, "button1");
 					button.PerformClick();
@@ -55,7 +60,7 @@ namespace PhotoFileOrganizer.Tests
 					server.WaitForExit();
 
 					button.PerformClick();
-					Assert.Equal(new[] { "New version available", "New version available", "The latest version is already installed", "Failed to connect to update service" }, boxes.Captions);
+					Assert.Equal(new[] { "New version available", "New version available", "New version available", "The latest version is already installed", "Failed to connect to update service" }, boxes.Captions);
 				}
 			}
 			finally
