@@ -879,6 +879,8 @@ namespace PhotoFileOrganizer
 				lstResult.Items[lstResult.SelectedIndex] = newPhotoFile;
 				_lastSelectedPhotoFile = newPhotoFile;
 				_lastSelectedIndex = lstResult.SelectedIndex;
+				picThumb.Image?.Dispose();
+				picThumb.Image = null;
 
 				var file = photoFile.IsTest ? photoFile.SourcePath : photoFile.DestPath;
 				var ext = Path.GetExtension(file);
