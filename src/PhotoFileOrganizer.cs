@@ -228,15 +228,15 @@ namespace PhotoFileOrganizer
 			if (nCode < 0)
 				return CallNextHookEx(_hook, nCode, wParam, lParam);
 
-			if (nCode == 5L)
+			if (nCode == HCBT_ACTIVATE)
 			{
-				SetDlgItemText(wParam, 1, BUT_OK);
-				SetDlgItemText(wParam, 2, BUT_CANCEL);
-				SetDlgItemText(wParam, 3, BUT_ABORT);
-				SetDlgItemText(wParam, 4, BUT_RETRY);
-				SetDlgItemText(wParam, 5, BUT_IGNORE);
-				SetDlgItemText(wParam, 6, BUT_YES);
-				SetDlgItemText(wParam, 7, BUT_NO);
+				SetDlgItemText(wParam, ID_BUT_OK, BUT_OK);
+				SetDlgItemText(wParam, ID_BUT_CANCEL, BUT_CANCEL);
+				SetDlgItemText(wParam, ID_BUT_ABORT, BUT_ABORT);
+				SetDlgItemText(wParam, ID_BUT_RETRY, BUT_RETRY);
+				SetDlgItemText(wParam, ID_BUT_IGNORE, BUT_IGNORE);
+				SetDlgItemText(wParam, ID_BUT_YES, BUT_YES);
+				SetDlgItemText(wParam, ID_BUT_NO, BUT_NO);
 			}
 
 			return CallNextHookEx(_hook, nCode, wParam, lParam);
