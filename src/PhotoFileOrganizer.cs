@@ -1726,7 +1726,7 @@ namespace PhotoFileOrganizer
 								{
 									// Pictures are equal, delete file.
 									File.Delete(sourceFileFullCurrentPath);
-									MoveAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+									MoveAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 								}
 							}
 							photosDuplicateIntCounter += 1;
@@ -1782,7 +1782,7 @@ namespace PhotoFileOrganizer
 									{
 										// Pictures are equal, delete file.
 										File.Delete(sourceFileFullCurrentPath);
-										MoveAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+										MoveAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 									}
 								}
 								photosDuplicateIntCounter += 1;
@@ -1798,13 +1798,13 @@ namespace PhotoFileOrganizer
 								{
 									File.Copy(sourceFileFullCurrentPath, destImageLongPath);
 									AppendToLogBuilder(COPY, sourceFileFullCurrentPath + " -> " + destImageLongPath);
-									CopyAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+									CopyAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 								}
 								else if (radMove.Checked)
 								{
 									File.Move(sourceFileFullCurrentPath, destImageLongPath);
 									AppendToLogBuilder(MOVE, sourceFileFullCurrentPath + " -> " + destImageLongPath);
-									MoveAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+									MoveAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 								}
 
 								var photoFile = new PhotoFile(sourceFileFullCurrentPath, destImageLongPath, resultCameraModelSpaceFix, radTest.Checked);
@@ -1821,13 +1821,13 @@ namespace PhotoFileOrganizer
 						{
 							File.Copy(sourceFileFullCurrentPath, destImageLongPath);
 							AppendToLogBuilder(COPY, sourceFileFullCurrentPath + " -> " + destImageLongPath);
-							CopyAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+							CopyAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 						}
 						else if (radMove.Checked)
 						{
 							File.Move(sourceFileFullCurrentPath, destImageLongPath);
 							AppendToLogBuilder(MOVE, sourceFileFullCurrentPath + " -> " + destImageLongPath);
-							MoveAeeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
+							MoveAaeIfExists(sourceFileFullCurrentPath, destImageLongPath, extensionFromCurrentFile);
 						}
 
 						var photoFile = new PhotoFile(sourceFileFullCurrentPath, destImageLongPath, resultCameraModelSpaceFix, radTest.Checked);
@@ -1941,7 +1941,7 @@ namespace PhotoFileOrganizer
 			return File.GetLastWriteTime(s);
 		}
 
-		private void CopyAeeIfExists(string sourceFileFullpath, string newFileFullPath, string ext)
+		private void CopyAaeIfExists(string sourceFileFullpath, string newFileFullPath, string ext)
 		{
 			// Also copy any iOS edit file.
 			try
@@ -1949,12 +1949,12 @@ namespace PhotoFileOrganizer
 				if (ext != null && (ext.ToLower() == ".jpg" || ext.ToLower() == ".jpeg" || ext.ToLower() == ".png"))
 					if (sourceFileFullpath != null && newFileFullPath != null)
 					{
-						var sourceAeePath = Path.ChangeExtension(sourceFileFullpath, "aae");
-						if (File.Exists(sourceAeePath))
+						var sourceAaePath = Path.ChangeExtension(sourceFileFullpath, "aae");
+						if (File.Exists(sourceAaePath))
 						{
-							var destAeePath = Path.ChangeExtension(newFileFullPath, "aae");
-							if (!File.Exists(destAeePath))
-								File.Copy(sourceAeePath, destAeePath);
+							var destAaePath = Path.ChangeExtension(newFileFullPath, "aae");
+							if (!File.Exists(destAaePath))
+								File.Copy(sourceAaePath, destAaePath);
 						}
 					}
 			}
@@ -1964,7 +1964,7 @@ namespace PhotoFileOrganizer
 			}
 		}
 
-		private void MoveAeeIfExists(string sourceFileFullpath, string newFileFullPath, string ext)
+		private void MoveAaeIfExists(string sourceFileFullpath, string newFileFullPath, string ext)
 		{
 			// Also move any iOS edit file.
 			try
@@ -1972,14 +1972,14 @@ namespace PhotoFileOrganizer
 				if (ext != null && (ext.ToLower() == ".jpg" || ext.ToLower() == ".jpeg" || ext.ToLower() == ".png"))
 					if (sourceFileFullpath != null && newFileFullPath != null)
 					{
-						var sourceAeePath = Path.ChangeExtension(sourceFileFullpath, "aae");
-						if (File.Exists(sourceAeePath))
+						var sourceAaePath = Path.ChangeExtension(sourceFileFullpath, "aae");
+						if (File.Exists(sourceAaePath))
 						{
-							var destAeePath = Path.ChangeExtension(newFileFullPath, "aae");
-							if (!File.Exists(destAeePath))
-								File.Move(sourceAeePath, destAeePath);
+							var destAaePath = Path.ChangeExtension(newFileFullPath, "aae");
+							if (!File.Exists(destAaePath))
+								File.Move(sourceAaePath, destAaePath);
 							else
-								File.Delete(sourceAeePath);
+								File.Delete(sourceAaePath);
 						}
 					}
 			}
