@@ -1539,16 +1539,16 @@ namespace PhotoFileOrganizer
 				}
 			}
 
-			var percent1 = 100.0 / total;
-			double num1 = 0;
-			double num2 = 0;
+			var percentPerPhoto = 100.0 / total;
+			double photosDone = 0;
+			double percentDone = 0;
 			var photosHandled = 0;
 			Invoke(new SetStatusTextCallback(SetStatusText), new object[] { AllResources.Handlingphotos + "..." });
 			Invoke(new SetStatusRefreshCallback(SetStatusRefresh));
 			if (_logFileFood != null)
 				_logFileFood.Length = 0;
 			_lastLogFile = null;
-			var num4 = 0;
+			var photosError = 0;
 			var photosDuplicateIntCounter = 0;
 			Invoke(new SetTotalPhotosTextCallback(SetTotalPhotosText), new object[] { Convert.ToString(result.Count) });
 			Invoke(new SetTotalPhotosRefreshCallback(SetTotalPhotosRefresh));
@@ -1561,7 +1561,7 @@ namespace PhotoFileOrganizer
 				Invoke(new SetProgressRefreshCallback(SetProgressRefresh));
 				try
 				{
-					var dateTime1 = default(DateTime);
+					var dateTaken = default(DateTime);
 					var cameraModel = "";
 					var resultCameraModelForUnderscore = "";
 					var resultCameraModelForListViewResult = "";
@@ -1576,7 +1576,7 @@ namespace PhotoFileOrganizer
 							{
 								var directory = (AbstractDirectory)directories.Current;
 								if (directory.ContainsTag(36867))
-									dateTime1 = directory.GetDate(36867);
+									dateTaken = directory.GetDate(36867);
 								try
 								{
 									if (directory.GetString(272) != null && !directory.GetString(272).Equals(""))
@@ -1608,12 +1608,12 @@ namespace PhotoFileOrganizer
 								}
 							}
 
-							if (dateTime1 == default(DateTime))
-								dateTime1 = GetEarliesFileDatetime(sourceFileFullCurrentPath);
+							if (dateTaken == default(DateTime))
+								dateTaken = GetEarliesFileDatetime(sourceFileFullCurrentPath);
 						}
 						catch (Exception)
 						{
-							dateTime1 = GetEarliesFileDatetime(sourceFileFullCurrentPath);
+							dateTaken = GetEarliesFileDatetime(sourceFileFullCurrentPath);
 						}
 					}
 					else
@@ -1624,17 +1624,16 @@ namespace PhotoFileOrganizer
 							{
 								try
 								{
-									BitmapMetadata tempBitmapMetadata = null;
-									tempBitmapMetadata = (BitmapMetadata)BitmapFrame.Create(fileStream).Metadata;
-									if (tempBitmapMetadata == null || tempBitmapMetadata.DateTaken == null)
+									var bitmapMetadata = (BitmapMetadata)BitmapFrame.Create(fileStream).Metadata;
+									if (bitmapMetadata == null || bitmapMetadata.DateTaken == null)
 										throw new Exception("Date not found, lets throw, catch, and use filedate.");
-									dateTime1 = Convert.ToDateTime(tempBitmapMetadata.DateTaken);
+									dateTaken = Convert.ToDateTime(bitmapMetadata.DateTaken);
 									try
 									{
-										if (tempBitmapMetadata.CameraModel != null)
+										if (bitmapMetadata.CameraModel != null)
 										{
-											cameraModel = " " + tempBitmapMetadata.CameraModel;
-											resultCameraModelForUnderscore = "-" + tempBitmapMetadata.CameraModel.Trim();
+											cameraModel = " " + bitmapMetadata.CameraModel;
+											resultCameraModelForUnderscore = "-" + bitmapMetadata.CameraModel.Trim();
 										}
 									}
 									catch (Exception)
@@ -1644,10 +1643,10 @@ namespace PhotoFileOrganizer
 
 									try
 									{
-										if (tempBitmapMetadata.CameraManufacturer != null)
+										if (bitmapMetadata.CameraManufacturer != null)
 										{
-											resultCameraModelSpaceFix = tempBitmapMetadata.CameraManufacturer + cameraModel;
-											resultCameraModelForListViewResult = "_" + tempBitmapMetadata.CameraManufacturer.Trim() + resultCameraModelForUnderscore;
+											resultCameraModelSpaceFix = bitmapMetadata.CameraManufacturer + cameraModel;
+											resultCameraModelForListViewResult = "_" + bitmapMetadata.CameraManufacturer.Trim() + resultCameraModelForUnderscore;
 										}
 									}
 									catch (Exception)
@@ -1661,12 +1660,12 @@ namespace PhotoFileOrganizer
 								}
 								catch (Exception)
 								{
-									dateTime1 = GetEarliesFileDatetime(sourceFileFullCurrentPath);
+									dateTaken = GetEarliesFileDatetime(sourceFileFullCurrentPath);
 								}
 							}
 							else
 							{
-								dateTime1 = GetEarliesFileDatetime(sourceFileFullCurrentPath);
+								dateTaken = GetEarliesFileDatetime(sourceFileFullCurrentPath);
 							}
 						}
 					}
@@ -1680,7 +1679,7 @@ namespace PhotoFileOrganizer
 						resultCameraModelForListViewResult = resultCameraModelForListViewResult.Replace("  ", " ");
 					resultCameraModelForListViewResult = resultCameraModelForListViewResult.Replace(" ", "_");
 					var extensionFromOriginalToNewFile = sourceFileFullCurrentPath.Substring(sourceFileFullCurrentPath.LastIndexOf("."));
-					var resultNewName = dateTime1.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + extensionFromOriginalToNewFile;
+					var resultNewName = dateTaken.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + extensionFromOriginalToNewFile;
 					var resultDestFolderLongPath = txtDestFolder.Text;
 					if (IsVideoFile(extensionFromOriginalToNewFile))
 						resultDestFolderLongPath = txtDestFolderVideo.Text;
@@ -1690,16 +1689,16 @@ namespace PhotoFileOrganizer
 					var resultYearAndMonthFolderToSaveTo = "";
 					if (checkboxYear.Checked && checkboxMonth.Checked)
 					{
-						resultYearAndMonthFolderToSaveTo = dateTime1.ToString("yyyy") + "\\" + dateTime1.ToString("MM");
+						resultYearAndMonthFolderToSaveTo = dateTaken.ToString("yyyy") + "\\" + dateTaken.ToString("MM");
 						if (chkMonthNameInMontFolder.Checked)
-							resultYearAndMonthFolderToSaveTo = resultYearAndMonthFolderToSaveTo + "-" + CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(dateTime1.Month) + "\\";
+							resultYearAndMonthFolderToSaveTo = resultYearAndMonthFolderToSaveTo + "-" + CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(dateTaken.Month) + "\\";
 						else
 							resultYearAndMonthFolderToSaveTo += "\\";
 
 						if (!radTest.Checked)
 						{
-							if (!Directory.Exists(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTime1.ToString("yyyy")))
-								Directory.CreateDirectory(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTime1.ToString("yyyy"));
+							if (!Directory.Exists(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTaken.ToString("yyyy")))
+								Directory.CreateDirectory(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTaken.ToString("yyyy"));
 							if (!Directory.Exists(resultDestFolderLongPath + lastLetterInDestImageLongPath + resultYearAndMonthFolderToSaveTo))
 								Directory.CreateDirectory(resultDestFolderLongPath + lastLetterInDestImageLongPath + resultYearAndMonthFolderToSaveTo);
 						}
@@ -1707,11 +1706,11 @@ namespace PhotoFileOrganizer
 
 					if (checkboxYear.Checked && !checkboxMonth.Checked)
 					{
-						resultYearAndMonthFolderToSaveTo = dateTime1.ToString("yyyy") + "\\";
+						resultYearAndMonthFolderToSaveTo = dateTaken.ToString("yyyy") + "\\";
 						if (!radTest.Checked)
 						{
-							if (!Directory.Exists(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTime1.ToString("yyyy")))
-								Directory.CreateDirectory(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTime1.ToString("yyyy"));
+							if (!Directory.Exists(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTaken.ToString("yyyy")))
+								Directory.CreateDirectory(resultDestFolderLongPath + lastLetterInDestImageLongPath + dateTaken.ToString("yyyy"));
 						}
 					}
 
@@ -1741,7 +1740,7 @@ namespace PhotoFileOrganizer
 							var destFolderFullPath = resultDestFolderLongPath + lastLetterInDestImageLongPath + resultYearAndMonthFolderToSaveTo;
 							var destDirInfo = new DirectoryInfo(destFolderFullPath);
 							// Search for only pictures already coppied/moved with same name as source picture.
-							var searchForFileTempName = dateTime1.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_*" + extensionFromOriginalToNewFile;
+							var searchForFileTempName = dateTaken.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_*" + extensionFromOriginalToNewFile;
 							var files = destDirInfo.GetFiles(searchForFileTempName);
 							var picNrFromImageTemp = 0;
 							var highestPicnumFromFiles = 0;
@@ -1749,7 +1748,7 @@ namespace PhotoFileOrganizer
 							foreach (var file in files)
 							{
 								var picNrFromFullNameShort = file.Name;
-								var startPos = (dateTime1.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_").Length;
+								var startPos = (dateTaken.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_").Length;
 								var endPos = picNrFromFullNameShort.LastIndexOf(".");
 								try
 								{
@@ -1763,8 +1762,7 @@ namespace PhotoFileOrganizer
 
 								if (picNrFromImageTemp > highestPicnumFromFiles)
 									highestPicnumFromFiles = picNrFromImageTemp;
-								var picSrc = file.FullName;
-								if (FileEqual(sourceFileFullCurrentPath, picSrc))
+								if (FileEqual(sourceFileFullCurrentPath, file.FullName))
 								{
 									// Found picture with same data...
 									foundSamePicInLongFile = true;
@@ -1774,7 +1772,7 @@ namespace PhotoFileOrganizer
 
 							if (foundSamePicInLongFile)
 							{
-								resultNewName = dateTime1.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_" + picNrFromImageTemp + extensionFromOriginalToNewFile;
+								resultNewName = dateTaken.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_" + picNrFromImageTemp + extensionFromOriginalToNewFile;
 								destImageLongPath = resultDestFolderLongPath + lastLetterInDestImageLongPath + resultYearAndMonthFolderToSaveTo + resultNewName;
 								if (radMove.Checked)
 								{
@@ -1792,7 +1790,7 @@ namespace PhotoFileOrganizer
 							}
 							else
 							{
-								resultNewName = dateTime1.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_" + (highestPicnumFromFiles + 1) + extensionFromOriginalToNewFile;
+								resultNewName = dateTaken.ToString("yyyy-MM-dd_HH-mm-ss") + resultCameraModelForListViewResult + "_" + (highestPicnumFromFiles + 1) + extensionFromOriginalToNewFile;
 								destImageLongPath = resultDestFolderLongPath + lastLetterInDestImageLongPath + resultYearAndMonthFolderToSaveTo + resultNewName;
 								if (radCopy.Checked)
 								{
@@ -1842,18 +1840,18 @@ namespace PhotoFileOrganizer
 				}
 				catch (Exception ex)
 				{
-					var temp = ex.Message;
+					var errorText = ex.Message;
 					if (ex is NotSupportedException)
 					{
-						temp = AllResources.Fileisnotavalidimage;
+						errorText = AllResources.Fileisnotavalidimage;
 					}
 
-					num4 += 1;
+					photosError += 1;
 					try
 					{
-						Invoke(new SetPhotosErrorTextCallback(SetPhotosErrorText), new object[] { Convert.ToString(num4) });
+						Invoke(new SetPhotosErrorTextCallback(SetPhotosErrorText), new object[] { Convert.ToString(photosError) });
 						Invoke(new SetPhotosErrorRefreshCallback(SetPhotosErrorRefresh));
-						Invoke(new SetErrorListTextCallback(SetErrorListText), new object[] { sourceFileFullCurrentPath + " (" + AllResources.Error + ": " + temp + ": " + ex.StackTrace + ")" });
+						Invoke(new SetErrorListTextCallback(SetErrorListText), new object[] { sourceFileFullCurrentPath + " (" + AllResources.Error + ": " + errorText + ": " + ex.StackTrace + ")" });
 					}
 					catch (Exception)
 					{
@@ -1861,11 +1859,11 @@ namespace PhotoFileOrganizer
 					}
 				}
 
-				num2 += percent1;
-				num1++;
+				percentDone += percentPerPhoto;
+				photosDone++;
 
-				var num5 = total - num1;
-				var timespan = TimeSpan.FromMilliseconds(stopWatch.ElapsedMilliseconds / num1 * num5);
+				var photosLeft = total - photosDone;
+				var timespan = TimeSpan.FromMilliseconds(stopWatch.ElapsedMilliseconds / photosDone * photosLeft);
 				string remainingTime = string.Format("{0:D1}h:{1:D1}m:{2:D1}s", timespan.Hours, timespan.Minutes, timespan.Seconds);
 				if (Math.Abs(timespan.TotalMinutes) < 1)
 				{
@@ -1876,7 +1874,7 @@ namespace PhotoFileOrganizer
 					remainingTime = string.Format("{0:D1}m:{1:D1}s", timespan.Minutes, timespan.Seconds);
 				}
 				Invoke(new SetTxtTimeRemainingCallback(SetTxtRemainingTimeText), new object[] { remainingTime });
-				Invoke(new SetBarProgressCallback(SetBarProgressText), new object[] { (int)Math.Round(num2) });
+				Invoke(new SetBarProgressCallback(SetBarProgressText), new object[] { (int)Math.Round(percentDone) });
 			}
 
 			WriteLogFile();
