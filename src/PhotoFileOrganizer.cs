@@ -892,25 +892,20 @@ namespace PhotoFileOrganizer
 					{
 						if (picThumb.Height < 177)
 						{
-							var fullWitdh = fullsizeImage.Height;
-							var percent = picThumb.Height / Convert.ToDouble(fullWitdh);
-							var nextHeight = Convert.ToInt16(Convert.ToDouble(fullsizeImage.Width) * percent);
-							var b = new Bitmap(fullsizeImage, nextHeight, picThumb.Height);
-							picThumb.Image = b;
+							var percent = picThumb.Height / Convert.ToDouble(fullsizeImage.Height);
+							var nextWidth = Convert.ToInt16(Convert.ToDouble(fullsizeImage.Width) * percent);
+							picThumb.Image = new Bitmap(fullsizeImage, nextWidth, picThumb.Height);
 						}
 						else
 						{
-							var fullHeight = fullsizeImage.Width;
-							var percent = 235 / Convert.ToDouble(fullHeight);
+							var percent = 235 / Convert.ToDouble(fullsizeImage.Width);
 							var nextHeight = Convert.ToInt16(Convert.ToDouble(fullsizeImage.Height) * percent);
-							var b = new Bitmap(fullsizeImage, 235, nextHeight);
-							picThumb.Image = b;
+							picThumb.Image = new Bitmap(fullsizeImage, 235, nextHeight);
 						}
 					}
 					else
 					{
-						var b = new Bitmap(fullsizeImage, fullsizeImage.Width, fullsizeImage.Height);
-						picThumb.Image = b;
+						picThumb.Image = new Bitmap(fullsizeImage, fullsizeImage.Width, fullsizeImage.Height);
 					}
 				}
 				else
