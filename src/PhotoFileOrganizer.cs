@@ -2065,110 +2065,110 @@ namespace PhotoFileOrganizer
 			try
 			{
 				var xmlDocument = new XmlDocument();
-				var newChild1 = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", null);
-				xmlDocument.AppendChild(newChild1);
+				var xmlDeclaration = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", null);
+				xmlDocument.AppendChild(xmlDeclaration);
 
-				var newChild2 = xmlDocument.CreateElement("settings");
-				xmlDocument.AppendChild(newChild2);
+				var settingsElement = xmlDocument.CreateElement("settings");
+				xmlDocument.AppendChild(settingsElement);
 
-				var newChild3 = xmlDocument.CreateElement("chkExcludeProgramFiles");
-				newChild2.AppendChild(newChild3);
+				var chkExcludeProgramFilesElement = xmlDocument.CreateElement("chkExcludeProgramFiles");
+				settingsElement.AppendChild(chkExcludeProgramFilesElement);
 				var xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkExcludeProgramFiles.Checked.ToString();
-				newChild3.Attributes.Append(xmlAttribute);
+				chkExcludeProgramFilesElement.Attributes.Append(xmlAttribute);
 
-				var newChild4 = xmlDocument.CreateElement("chkMonthNameInMontFolder");
-				newChild2.AppendChild(newChild4);
+				var chkMonthNameInMontFolderElement = xmlDocument.CreateElement("chkMonthNameInMontFolder");
+				settingsElement.AppendChild(chkMonthNameInMontFolderElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkMonthNameInMontFolder.Checked.ToString();
-				newChild4.Attributes.Append(xmlAttribute);
+				chkMonthNameInMontFolderElement.Attributes.Append(xmlAttribute);
 
-				var newChild5 = xmlDocument.CreateElement("checkboxMonth");
-				newChild2.AppendChild(newChild5);
+				var checkboxMonthElement = xmlDocument.CreateElement("checkboxMonth");
+				settingsElement.AppendChild(checkboxMonthElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = checkboxMonth.Checked.ToString();
-				newChild5.Attributes.Append(xmlAttribute);
+				checkboxMonthElement.Attributes.Append(xmlAttribute);
 
-				var newChild6 = xmlDocument.CreateElement("checkboxYear");
-				newChild2.AppendChild(newChild6);
+				var checkboxYearElement = xmlDocument.CreateElement("checkboxYear");
+				settingsElement.AppendChild(checkboxYearElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = checkboxYear.Checked.ToString();
-				newChild6.Attributes.Append(xmlAttribute);
+				checkboxYearElement.Attributes.Append(xmlAttribute);
 
-				var newChild9 = xmlDocument.CreateElement("chkJpg");
-				newChild2.AppendChild(newChild9);
+				var chkJpgElement = xmlDocument.CreateElement("chkJpg");
+				settingsElement.AppendChild(chkJpgElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkJpg.Checked.ToString();
-				newChild9.Attributes.Append(xmlAttribute);
+				chkJpgElement.Attributes.Append(xmlAttribute);
 
-				var newChild10 = xmlDocument.CreateElement("chkRaw");
-				newChild2.AppendChild(newChild10);
+				var chkRawElement = xmlDocument.CreateElement("chkRaw");
+				settingsElement.AppendChild(chkRawElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkRaw.Checked.ToString();
-				newChild10.Attributes.Append(xmlAttribute);
+				chkRawElement.Attributes.Append(xmlAttribute);
 
 				if (comRawtypes.SelectedIndex != -1)
 				{
 					xmlAttribute = xmlDocument.CreateAttribute("name");
 					xmlAttribute.Value = comRawtypes.SelectedItem.ToString();
-					newChild10.Attributes.Append(xmlAttribute);
+					chkRawElement.Attributes.Append(xmlAttribute);
 				}
 
-				var newChild11 = xmlDocument.CreateElement("chkGif");
-				newChild2.AppendChild(newChild11);
+				var chkGifElement = xmlDocument.CreateElement("chkGif");
+				settingsElement.AppendChild(chkGifElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkGif.Checked.ToString();
-				newChild11.Attributes.Append(xmlAttribute);
+				chkGifElement.Attributes.Append(xmlAttribute);
 
-				var newChild12 = xmlDocument.CreateElement("chkPng");
-				newChild2.AppendChild(newChild12);
+				var chkPngElement = xmlDocument.CreateElement("chkPng");
+				settingsElement.AppendChild(chkPngElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkPng.Checked.ToString();
-				newChild12.Attributes.Append(xmlAttribute);
+				chkPngElement.Attributes.Append(xmlAttribute);
 
 				// Videos
-				var newChild13 = xmlDocument.CreateElement("chkMp4");
-				newChild2.AppendChild(newChild13);
+				var chkMp4Element = xmlDocument.CreateElement("chkMp4");
+				settingsElement.AppendChild(chkMp4Element);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkMp4.Checked.ToString();
-				newChild13.Attributes.Append(xmlAttribute);
+				chkMp4Element.Attributes.Append(xmlAttribute);
 
-				var newChild14 = xmlDocument.CreateElement("chkMov");
-				newChild2.AppendChild(newChild14);
+				var chkMovElement = xmlDocument.CreateElement("chkMov");
+				settingsElement.AppendChild(chkMovElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkMov.Checked.ToString();
-				newChild14.Attributes.Append(xmlAttribute);
+				chkMovElement.Attributes.Append(xmlAttribute);
 
-				var newChild15 = xmlDocument.CreateElement("chkAvi");
-				newChild2.AppendChild(newChild15);
+				var chkAviElement = xmlDocument.CreateElement("chkAvi");
+				settingsElement.AppendChild(chkAviElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkAvi.Checked.ToString();
 
-				newChild15.Attributes.Append(xmlAttribute);
-				var newChild16 = xmlDocument.CreateElement("chk3gp");
-				newChild2.AppendChild(newChild16);
+				chkAviElement.Attributes.Append(xmlAttribute);
+				var chk3gpElement = xmlDocument.CreateElement("chk3gp");
+				settingsElement.AppendChild(chk3gpElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chk3gp.Checked.ToString();
 
-				newChild16.Attributes.Append(xmlAttribute);
-				var newChild17 = xmlDocument.CreateElement("chkWebm");
-				newChild2.AppendChild(newChild17);
+				chk3gpElement.Attributes.Append(xmlAttribute);
+				var chkWebmElement = xmlDocument.CreateElement("chkWebm");
+				settingsElement.AppendChild(chkWebmElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkWebm.Checked.ToString();
 
-				newChild17.Attributes.Append(xmlAttribute);
+				chkWebmElement.Attributes.Append(xmlAttribute);
 
-				var newChild18 = xmlDocument.CreateElement("chkBmp");
-				newChild2.AppendChild(newChild18);
+				var chkBmpElement = xmlDocument.CreateElement("chkBmp");
+				settingsElement.AppendChild(chkBmpElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkBmp.Checked.ToString();
-				newChild18.Attributes.Append(xmlAttribute);
+				chkBmpElement.Attributes.Append(xmlAttribute);
 
-				var newChild21 = xmlDocument.CreateElement("chkHeic");
-				newChild2.AppendChild(newChild21);
+				var chkHeicElement = xmlDocument.CreateElement("chkHeic");
+				settingsElement.AppendChild(chkHeicElement);
 				xmlAttribute = xmlDocument.CreateAttribute("value");
 				xmlAttribute.Value = chkHeic.Checked.ToString();
-				newChild21.Attributes.Append(xmlAttribute);
+				chkHeicElement.Attributes.Append(xmlAttribute);
 
 				var xmlTextWriter = new XmlTextWriter("settings.xml", Encoding.UTF8)
 				{
