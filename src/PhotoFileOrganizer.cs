@@ -23,7 +23,7 @@ namespace PhotoFileOrganizer
 {
 	public class PhotoFileOrganizer : Form
 	{
-		private delegate void SetBarProgressCallback(int text);
+		private delegate void SetBarProgressCallback(int value);
 		private delegate void SetBtnFillTextCallback(string text);
 		private delegate void SetBtnDestFolderCallback(bool enabled);
 		private delegate void SetBtnDestFolderVideoCallback(bool enabled);
@@ -47,7 +47,7 @@ namespace PhotoFileOrganizer
 		private delegate void SetChkBmpCallback(bool enabled);
 		private delegate void SetChkHeicCallback(bool enabled);
 		private delegate void SetChkMovCallback(bool enabled);
-		private delegate void SetChk3gpvCallback(bool enabled);
+		private delegate void SetChk3gpCallback(bool enabled);
 		private delegate void SetChkAviCallback(bool enabled);
 		private delegate void SetChkWebmCallback(bool enabled);
 		private delegate void SetChkAllImagesCallback(bool enabled);
@@ -133,7 +133,7 @@ namespace PhotoFileOrganizer
 		private readonly string _programFilesx86Folder = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
 		private readonly string _userProfileFolder = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
 		private readonly string _windowsFolder = Environment.GetEnvironmentVariable("windir", EnvironmentVariableTarget.Machine);
-		private readonly StringBuilder _logFileFood = new StringBuilder();
+		private readonly StringBuilder _logBuilder = new StringBuilder();
 		public Button btnSourceFolder;
 		public TextBox txtSourceFolder;
 		public ListBox lstResult;
@@ -1129,7 +1129,7 @@ namespace PhotoFileOrganizer
 		{
 			try
 			{
-				_logFileFood.Append(copyMove + " - " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "   " + files + "\n");
+				_logBuilder.Append(copyMove + " - " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "   " + files + "\n");
 			}
 			catch (Exception)
 			{
@@ -1462,7 +1462,7 @@ namespace PhotoFileOrganizer
 			Invoke(new SetChkRawCallback(SetChkRaw), new object[] { false });
 			Invoke(new SetChkMp4Callback(SetChkMp4), new object[] { false });
 			Invoke(new SetChkMovCallback(SetChkMov), new object[] { false });
-			Invoke(new SetChk3gpvCallback(SetChk3gp), new object[] { false });
+			Invoke(new SetChk3gpCallback(SetChk3gp), new object[] { false });
 			Invoke(new SetChkAviCallback(SetChkAvi), new object[] { false });
 			Invoke(new SetChkWebmCallback(SetChkWebm), new object[] { false });
 			Invoke(new SetChkBmpCallback(SetChkBmp), new object[] { false });
@@ -1540,8 +1540,8 @@ namespace PhotoFileOrganizer
 			var photosHandled = 0;
 			Invoke(new SetStatusTextCallback(SetStatusText), new object[] { AllResources.Handlingphotos + "..." });
 			Invoke(new SetStatusRefreshCallback(SetStatusRefresh));
-			if (_logFileFood != null)
-				_logFileFood.Length = 0;
+			if (_logBuilder != null)
+				_logBuilder.Length = 0;
 			_lastLogFile = null;
 			var photosError = 0;
 			var photosDuplicateIntCounter = 0;
@@ -1869,7 +1869,7 @@ namespace PhotoFileOrganizer
 					remainingTime = string.Format("{0:D1}m:{1:D1}s", timespan.Minutes, timespan.Seconds);
 				}
 				Invoke(new SetTxtTimeRemainingCallback(SetTxtRemainingTimeText), new object[] { remainingTime });
-				Invoke(new SetBarProgressCallback(SetBarProgressText), new object[] { (int)Math.Round(percentDone) });
+				Invoke(new SetBarProgressCallback(SetBarProgressValue), new object[] { (int)Math.Round(percentDone) });
 			}
 
 			WriteLogFile();
@@ -1879,7 +1879,7 @@ namespace PhotoFileOrganizer
 			Invoke(new SetProgressVisibleCallback(SetProgressVisible), new object[] { false });
 			Invoke(new SetStatusTextCallback(SetStatusText), new object[] { AllResources.Photohandlingfinished });
 			Invoke(new SetTxtTimeRemainingCallback(SetTxtRemainingTimeText), new object[] { "" });
-			Invoke(new SetBarProgressCallback(SetBarProgressText), new object[] { 100 });
+			Invoke(new SetBarProgressCallback(SetBarProgressValue), new object[] { 100 });
 			Invoke(new SetStatusRefreshCallback(SetStatusRefresh));
 			Invoke(new SetBtnSourceFolderCallback(SetBtnSourceFolder), new object[] { true });
 			Invoke(new SetBtnDestFolderCallback(SetBtnDestFolder), new object[] { true });
@@ -1904,7 +1904,7 @@ namespace PhotoFileOrganizer
 			Invoke(new SetChkRawCallback(SetChkRaw), new object[] { true });
 			Invoke(new SetChkMp4Callback(SetChkMp4), new object[] { true });
 			Invoke(new SetChkMovCallback(SetChkMov), new object[] { true });
-			Invoke(new SetChk3gpvCallback(SetChk3gp), new object[] { true });
+			Invoke(new SetChk3gpCallback(SetChk3gp), new object[] { true });
 			Invoke(new SetChkAviCallback(SetChkAvi), new object[] { true });
 			Invoke(new SetChkWebmCallback(SetChkWebm), new object[] { true });
 			Invoke(new SetChkBmpCallback(SetChkBmp), new object[] { true });
@@ -2186,9 +2186,9 @@ namespace PhotoFileOrganizer
 			}
 		}
 
-		private void SetBarProgressText(int text)
+		private void SetBarProgressValue(int value)
 		{
-			barProgress.Value = text;
+			barProgress.Value = value;
 		}
 
 		private void SetTxtRemainingTimeText(string text)
@@ -2454,14 +2454,14 @@ namespace PhotoFileOrganizer
 		{
 			try
 			{
-				if (_logFileFood != null && _logFileFood.Length > 0)
+				if (_logBuilder != null && _logBuilder.Length > 0)
 				{
 					if (!Directory.Exists("log"))
 						Directory.CreateDirectory("log");
 
 					_lastLogFile = "log\\log_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt";
 					var sw = new StreamWriter(_lastLogFile);
-					sw.Write(_logFileFood);
+					sw.Write(_logBuilder);
 					sw.Close();
 					sw.Dispose();
 				}
@@ -2472,8 +2472,8 @@ namespace PhotoFileOrganizer
 			}
 			finally
 			{
-				if (_logFileFood != null)
-					_logFileFood.Length = 0;
+				if (_logBuilder != null)
+					_logBuilder.Length = 0;
 			}
 		}
 
