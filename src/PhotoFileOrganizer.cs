@@ -687,7 +687,7 @@ namespace PhotoFileOrganizer
 				this._settingsChanged = true;
 		}
 
-		private void Form1_Closing(object sender, CancelEventArgs e)
+		private void PhotoFileOrganizer_Closing(object sender, CancelEventArgs e)
 		{
 			if (_settingsChanged)
 			{
@@ -715,7 +715,7 @@ namespace PhotoFileOrganizer
 			}
 		}
 
-		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void lnkBuyNow_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{
@@ -2579,7 +2579,7 @@ namespace PhotoFileOrganizer
 			UpdateAllImagesCheckbox();
 		}
 
-		private void chckAllVideos_Clicked(object sender, EventArgs e)
+		private void chkAllVideos_Clicked(object sender, EventArgs e)
 		{
 			chkAllVideos.Checked = !chkAllVideos.Checked;
 
@@ -3093,7 +3093,7 @@ namespace PhotoFileOrganizer
 			resources.ApplyResources(this.chkAllVideos, "chkAllVideos");
 			this.chkAllVideos.Name = "chkAllVideos";
 			this.chkAllVideos.UseVisualStyleBackColor = true;
-			this.chkAllVideos.Click += new System.EventHandler(this.chckAllVideos_Clicked);
+			this.chkAllVideos.Click += new System.EventHandler(this.chkAllVideos_Clicked);
 			// 
 			// chkAllImages
 			// 
@@ -3323,7 +3323,7 @@ namespace PhotoFileOrganizer
 			this.lnkBuyNow.Name = "lnkBuyNow";
 			this.lnkBuyNow.TabStop = true;
 			this.lnkBuyNow.VisitedLinkColor = System.Drawing.Color.Transparent;
-			this.lnkBuyNow.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+			this.lnkBuyNow.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkBuyNow_LinkClicked);
 			// 
 			// pictureBox2
 			// 
@@ -3356,7 +3356,7 @@ namespace PhotoFileOrganizer
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
 			this.Name = "PhotoFileOrganizer";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.PhotoFileOrganizer_Closing);
 			this.Load += new System.EventHandler(this.PhotoFileOrganizer_Load);
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
